@@ -739,7 +739,7 @@ public class BotPlay : MonoBehaviour {
                                                         break;
                                                     }
                                                 }
-                                                if (i == countPoleSpawn && j == countPoleSpawn) {
+                                                if (i == countPoleSpawn - 1 && j == countPoleSpawn - 1) {
                                                     SpawnFisk = true;
                                                 }
                                             }
@@ -1200,16 +1200,19 @@ public class BotPlay : MonoBehaviour {
                     // The limit is one less than the number of cells: 8 for 9, 24 for 25 and 99
                     // for 100.
                     if (SetingsGame.Fishk >= 8) {
+                        SetingsGame.draw = true;
                         DestroyGame();
                     }
                     break;
                 case 25:
                     if (SetingsGame.Fishk >= 24) {
+                        SetingsGame.draw = true;
                         DestroyGame();
                     }
                     break;
                 case 100:
                     if (SetingsGame.Fishk >= 99) {
+                        SetingsGame.draw = true;
                         DestroyGame();
                     }
                     break;
