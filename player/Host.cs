@@ -175,7 +175,7 @@ public class Host
         {
             GameObject tile = words.Length == 3 && int.TryParse(words[1], out int row) && int.TryParse(words[2], out int column) ? Cell(row, column) : null;
             if (tile == null)
-                answer = "There is no cell " + line.Substring(line.IndexOf("click") + 5).Trim() + " on the board.\n";
+                answer = "There is no such cell on the board.\n";
             else
                 input = () => tile.SendMessage("OnMouseDown");
         }

@@ -11,7 +11,8 @@ using Xunit;
 
 /// <summary>
 /// Starts the player's own scene on fresh game state and a preferences file of the test's own,
-/// in English, and drives it as the player does: a line at a time, each followed by a second of frames.
+/// in English, and drives it as the player does: a line at a time, each followed by a second of
+/// frames.
 /// </summary>
 public abstract class PlayerTest : IDisposable
 {
