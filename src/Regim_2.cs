@@ -36,10 +36,11 @@ public class Regim_2 : MonoBehaviour {
 
     public void Play3x3()
     {
-        // Unlike 5x5 and 10x10, this size does not reallocate Array or ArrayFishk. It relies on
-        // them already being 3x3 and 9 long. After a larger game, the old larger arrays stay in
-        // place.
+        // Like 5x5 and 10x10, this size reallocates Array and ArrayFishk, so a larger game's
+        // arrays don't stay in place.
         SetingsGame.countPole = 9;
+        SetingsGame.ArrayFishk = new GameObject[9];
+        SetingsGame.Array = new int[3, 3];
         for (int i = 0; i < 3; i++)
         {
             for (int j = 0; j < 3; j++)

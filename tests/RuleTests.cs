@@ -130,6 +130,7 @@ public class RuleTests : PlayerTest
         Assert.Contains("1 player wins!", Play("click 0 4"));
         string screen = Play("ReturnMenu", "StartGame", "EnterFriends", "Play3x3", "click 2 0", "click 0 0", "click 2 1", "click 0 1", "click 2 2");
         Assert.Equal(new[] { "OO.", "...", "XXX" }, Board(screen));
+        Assert.Equal(new[] { 3, 3, 9 }, new[] { SetingsGame.Array.GetLength(0), SetingsGame.Array.GetLength(1), SetingsGame.ArrayFishk.Length });
         Assert.Contains("Camera at (1, 3, -0.3), tilted 60", screen);
         Assert.Contains("1 player wins!", screen);
     }
