@@ -163,7 +163,7 @@ public class BotPlay : MonoBehaviour {
                                                 break;
                                             }
                                         }
-                                        if (i + j == SetingsGame.countPole - 1) {
+                                        if (i + j == countPoleSpawn - 1) {
                                             if (i - 1 >= 0 && j + 1 < countPoleSpawn && SetingsGame.Array[i - 1, j + 1] == 0) {
                                                 SetingsGame.Array[i - 1, j + 1] = 2;
                                                 WinBot();
@@ -310,7 +310,7 @@ public class BotPlay : MonoBehaviour {
                                                         break;
                                                     }
                                                 }
-                                                if (i - 1 >= 0 && i + 1 < countPoleSpawn && SetingsGame.Array[i - 1, j] == 2 && SetingsGame.Array[i - 1, j] == 2) {
+                                                if (i - 1 >= 0 && i + 1 < countPoleSpawn && SetingsGame.Array[i - 1, j] == 2 && SetingsGame.Array[i + 1, j] == 2) {
                                                     if (i - 2 >= 0 && SetingsGame.Array[i - 2, j] == 0) {
                                                         SetingsGame.Array[i - 2, j] = 2;
                                                         WinBot();
@@ -503,7 +503,7 @@ public class BotPlay : MonoBehaviour {
                                                     break;
                                                 }
                                             }
-                                            if (i - 1 >= 0 && i + 1 < countPoleSpawn && SetingsGame.Array[i - 1, j] == 2 && SetingsGame.Array[i - 1, j] == 2) {
+                                            if (i - 1 >= 0 && i + 1 < countPoleSpawn && SetingsGame.Array[i - 1, j] == 2 && SetingsGame.Array[i + 1, j] == 2) {
                                                 if (i - 2 >= 0 && SetingsGame.Array[i - 2, j] == 0) {
                                                     SetingsGame.Array[i - 2, j] = 2;
                                                     WinBot();
@@ -559,7 +559,7 @@ public class BotPlay : MonoBehaviour {
                             for (int i = 0; i < countPoleSpawn; i++) {
                                 if (!SetingsGame.Player) {
                                     for (int j = 0; j < countPoleSpawn; j++) {
-                                        if (SetingsGame.Array[i, j] == 1 && i < countPoleSpawn && j + 1 < countPoleSpawn && SetingsGame.Array[i, j] == 1) {
+                                        if (SetingsGame.Array[i, j] == 1 && i < countPoleSpawn && j < countPoleSpawn && SetingsGame.Array[i, j] == 1) {
                                             // A horizontal run centred on (i, j) needs one cell on
                                             // each side, so j must lie between 1 and side − 2.
                                             if (j - 1 >= 0 && j + 1 < countPoleSpawn && SetingsGame.Array[i, j - 1] == 1 && SetingsGame.Array[i, j + 1] == 1) {
@@ -575,7 +575,7 @@ public class BotPlay : MonoBehaviour {
                                                     break;
                                                 }
                                             }
-                                            if (i - 1 >= 0 && i + 1 < countPoleSpawn && SetingsGame.Array[i - 1, j] == 1 && SetingsGame.Array[i - 1, j] == 1) {
+                                            if (i - 1 >= 0 && i + 1 < countPoleSpawn && SetingsGame.Array[i - 1, j] == 1 && SetingsGame.Array[i + 1, j] == 1) {
                                                 if (i - 2 >= 0 && SetingsGame.Array[i - 2, j] == 0) {
                                                     SetingsGame.Array[i - 2, j] = 2;
                                                     WinBot();
@@ -828,7 +828,7 @@ public class BotPlay : MonoBehaviour {
                                                     break;
                                                 }
                                             }
-                                            if (i - 1 >= 0 && i + 1 < countPoleSpawn && SetingsGame.Array[i - 1, j] == 2 && SetingsGame.Array[i - 1, j] == 2) {
+                                            if (i - 1 >= 0 && i + 1 < countPoleSpawn && SetingsGame.Array[i - 1, j] == 2 && SetingsGame.Array[i + 1, j] == 2) {
                                                 if (i - 2 >= 0 && SetingsGame.Array[i - 2, j] == 0) {
                                                     SetingsGame.Array[i - 2, j] = 2;
                                                     WinBot();
@@ -883,7 +883,7 @@ public class BotPlay : MonoBehaviour {
                             for (int i = 0; i < countPoleSpawn; i++) {
                                 if (!SetingsGame.Player) {
                                     for (int j = 0; j < countPoleSpawn; j++) {
-                                        if (SetingsGame.Array[i, j] == 1 && i < countPoleSpawn && j + 1 < countPoleSpawn && SetingsGame.Array[i, j] == 1) {
+                                        if (SetingsGame.Array[i, j] == 1 && i < countPoleSpawn && j < countPoleSpawn && SetingsGame.Array[i, j] == 1) {
                                             if (j - 1 >= 0 && j + 1 < countPoleSpawn && SetingsGame.Array[i, j - 1] == 1 && SetingsGame.Array[i, j + 1] == 1) {
                                                 if (j - 2 >= 0 && SetingsGame.Array[i, j - 2] == 0) {
                                                     SetingsGame.Array[i, j - 2] = 2;
@@ -897,7 +897,7 @@ public class BotPlay : MonoBehaviour {
                                                     break;
                                                 }
                                             }
-                                            if (i - 1 >= 0 && i + 1 < countPoleSpawn && SetingsGame.Array[i - 1, j] == 1 && SetingsGame.Array[i - 1, j] == 1) {
+                                            if (i - 1 >= 0 && i + 1 < countPoleSpawn && SetingsGame.Array[i - 1, j] == 1 && SetingsGame.Array[i + 1, j] == 1) {
                                                 if (i - 2 >= 0 && SetingsGame.Array[i - 2, j] == 0) {
                                                     SetingsGame.Array[i - 2, j] = 2;
                                                     WinBot();
