@@ -457,7 +457,7 @@ public class SetingsBlock : MonoBehaviour {
                 {
                     case 9:
                         // With the indexing above, 8 is reached once nine pieces have been placed
-                        // on 3x3, given Fishk starts at 0. The same pattern gives 24 for 5x5 and
+                        // on 3x3, given Fishk starts at -1. The same pattern gives 24 for 5x5 and
                         // 99 for 10x10.
                         if (SetingsGame.Fishk >= 8)
                         {
