@@ -315,8 +315,7 @@ public class SetingsBlock : MonoBehaviour {
                         {
                             IdBlock = 1;
                             SetingsGame.Array[i, j] = 1;
-                            // couti and coutj keep the last human move, publicly readable, for use
-                            // by other components.
+                            // couti and coutj keep the last human move; no script reads them.
                             couti = i;
                             coutj = j;
                             //Кординаты игрового поля

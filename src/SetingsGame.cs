@@ -70,8 +70,7 @@ public class SetingsGame : MonoBehaviour
         }
         if (WinDestroy)
         {
-            // Runs once per teardown because WinDestroy is cleared below; it is incremented here
-            // and not read in the code shown.
+            // Runs once per teardown because WinDestroy is cleared below; nothing reads reklama.
             reklama++;
             // countPole 9, 25 or 100 gives a side of 3, 5 or 10 cells, so the loops below clear
             // exactly the cells that were spawned.
