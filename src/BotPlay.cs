@@ -199,42 +199,42 @@ public class BotPlay : MonoBehaviour {
                                         // The two player pieces and the target cell must all lie
                                         // inside the board. This is why the offset of two is
                                         // bounds-checked before any of the three cells is read.
-                                        if (j + 2 < countPoleSpawn && SetingsGame.Array[i, j] == 1 && SetingsGame.Array[i, j + 1] == 1 && SetingsGame.Array[i, j + 2] == 0 && SetingsGame.Array[i, j + 2] == 0) {
+                                        if (j + 2 < countPoleSpawn && SetingsGame.Array[i, j + 1] == 1 && SetingsGame.Array[i, j + 2] == 0) {
                                             SetingsGame.Array[i, j + 2] = 2;
                                             WinBot();
                                             createFiskBot(i, j + 2);
                                             break;
-                                        } else if (j - 2 >= 0 && SetingsGame.Array[i, j] == 1 && SetingsGame.Array[i, j - 1] == 1 && SetingsGame.Array[i, j - 2] == 0 && SetingsGame.Array[i, j - 2] == 0) {
+                                        } else if (j - 2 >= 0 && SetingsGame.Array[i, j - 1] == 1 && SetingsGame.Array[i, j - 2] == 0) {
                                             SetingsGame.Array[i, j - 2] = 2;
                                             WinBot();
                                             createFiskBot(i, j - 2);
                                             break;
-                                        } else if (i + 2 < countPoleSpawn && SetingsGame.Array[i, j] == 1 && SetingsGame.Array[i + 1, j] == 1 && SetingsGame.Array[i + 2, j] == 0 && SetingsGame.Array[i + 2, j] == 0) {
+                                        } else if (i + 2 < countPoleSpawn && SetingsGame.Array[i + 1, j] == 1 && SetingsGame.Array[i + 2, j] == 0) {
                                             SetingsGame.Array[i + 2, j] = 2;
                                             WinBot();
                                             createFiskBot(i + 2, j);
                                             break;
-                                        } else if (i - 2 >= 0 && SetingsGame.Array[i, j] == 1 && SetingsGame.Array[i - 1, j] == 1 && SetingsGame.Array[i - 2, j] == 0 && SetingsGame.Array[i - 2, j] == 0) {
+                                        } else if (i - 2 >= 0 && SetingsGame.Array[i - 1, j] == 1 && SetingsGame.Array[i - 2, j] == 0) {
                                             SetingsGame.Array[i - 2, j] = 2;
                                             WinBot();
                                             createFiskBot(i - 2, j);
                                             break;
-                                        } else if (i + 2 < countPoleSpawn && j + 2 < countPoleSpawn && SetingsGame.Array[i, j] == 1 && SetingsGame.Array[i + 1, j + 1] == 1 && SetingsGame.Array[i + 2, j + 2] == 0) {
+                                        } else if (i + 2 < countPoleSpawn && j + 2 < countPoleSpawn && SetingsGame.Array[i + 1, j + 1] == 1 && SetingsGame.Array[i + 2, j + 2] == 0) {
                                             SetingsGame.Array[i + 2, j + 2] = 2;
                                             WinBot();
                                             createFiskBot(i + 2, j + 2);
                                             break;
-                                        } else if (i - 2 >= 0 && j - 2 >= 0 && SetingsGame.Array[i, j] == 1 && SetingsGame.Array[i - 1, j - 1] == 1 && SetingsGame.Array[i - 2, j - 2] == 0) {
+                                        } else if (i - 2 >= 0 && j - 2 >= 0 && SetingsGame.Array[i - 1, j - 1] == 1 && SetingsGame.Array[i - 2, j - 2] == 0) {
                                             SetingsGame.Array[i - 2, j - 2] = 2;
                                             WinBot();
                                             createFiskBot(i - 2, j - 2);
                                             break;
-                                        } else if (i - 2 >= 0 && j + 2 < countPoleSpawn && SetingsGame.Array[i, j] == 1 && SetingsGame.Array[i - 1, j + 1] == 1 && SetingsGame.Array[i - 2, j + 2] == 0) {
+                                        } else if (i - 2 >= 0 && j + 2 < countPoleSpawn && SetingsGame.Array[i - 1, j + 1] == 1 && SetingsGame.Array[i - 2, j + 2] == 0) {
                                             SetingsGame.Array[i - 2, j + 2] = 2;
                                             WinBot();
                                             createFiskBot(i - 2, j + 2);
                                             break;
-                                        } else if (i + 2 < countPoleSpawn && j - 2 >= 0 && SetingsGame.Array[i, j] == 1 && SetingsGame.Array[i + 1, j - 1] == 1 && SetingsGame.Array[i + 2, j - 2] == 0) {
+                                        } else if (i + 2 < countPoleSpawn && j - 2 >= 0 && SetingsGame.Array[i + 1, j - 1] == 1 && SetingsGame.Array[i + 2, j - 2] == 0) {
                                             SetingsGame.Array[i + 2, j - 2] = 2;
                                             WinBot();
                                             createFiskBot(i + 2, j - 2);
@@ -360,7 +360,7 @@ public class BotPlay : MonoBehaviour {
                                 }
                             } else {
                                 // The blocking scan on 3×3 uses the same pair-then-third pattern
-                                // as level 2, without the redundant repeated checks.
+                                // as level 2.
                                 for (int i = 0; i < countPoleSpawn; i++) {
                                     if (!SetingsGame.Player) {
                                         for (int j = 0; j < countPoleSpawn; j++) {
@@ -559,7 +559,7 @@ public class BotPlay : MonoBehaviour {
                             for (int i = 0; i < countPoleSpawn; i++) {
                                 if (!SetingsGame.Player) {
                                     for (int j = 0; j < countPoleSpawn; j++) {
-                                        if (SetingsGame.Array[i, j] == 1 && i < countPoleSpawn && j < countPoleSpawn && SetingsGame.Array[i, j] == 1) {
+                                        if (SetingsGame.Array[i, j] == 1) {
                                             // A horizontal run centred on (i, j) needs one cell on
                                             // each side, so j must lie between 1 and side − 2.
                                             if (j - 1 >= 0 && j + 1 < countPoleSpawn && SetingsGame.Array[i, j - 1] == 1 && SetingsGame.Array[i, j + 1] == 1) {
@@ -883,7 +883,7 @@ public class BotPlay : MonoBehaviour {
                             for (int i = 0; i < countPoleSpawn; i++) {
                                 if (!SetingsGame.Player) {
                                     for (int j = 0; j < countPoleSpawn; j++) {
-                                        if (SetingsGame.Array[i, j] == 1 && i < countPoleSpawn && j < countPoleSpawn && SetingsGame.Array[i, j] == 1) {
+                                        if (SetingsGame.Array[i, j] == 1) {
                                             if (j - 1 >= 0 && j + 1 < countPoleSpawn && SetingsGame.Array[i, j - 1] == 1 && SetingsGame.Array[i, j + 1] == 1) {
                                                 if (j - 2 >= 0 && SetingsGame.Array[i, j - 2] == 0) {
                                                     SetingsGame.Array[i, j - 2] = 2;
