@@ -620,7 +620,7 @@ public class BotPlay : MonoBehaviour {
                                                 }
                                             }
                                         }
-                                        if (i == 4 && j == 4) {
+                                        if (i == countPoleSpawn - 1 && j == countPoleSpawn - 1) {
                                             variants = true;
                                         }
                                     }
